@@ -3,6 +3,7 @@ using Microsoft.AspNet.Identity.EntityFramework;
 using System.Data.Entity;
 using System.Linq;
 using System.Web;
+using System.Web.Configuration;
 
 namespace MebelSayt.Identity
 {
@@ -52,7 +53,7 @@ namespace MebelSayt.Identity
                     Email="orxan@mail.example"
                 };
                  // Create fills in user.Id, and the next line needs that Id.
-                 manager.Create(user, "CHANGE_ME_PASSWORD_1");
+                 manager.Create(user, WebConfigurationManager.AppSettings["orxannabiyevPassword"]);
                 manager.AddToRole(user.Id, "admin");
 
             }
@@ -68,7 +69,7 @@ namespace MebelSayt.Identity
                     UserName = "kamalnabiyev",
                     Email = "kamal@mail.example"
                 };
-                 manager.Create(user, "CHANGE_ME_PASSWORD_2");
+                 manager.Create(user, WebConfigurationManager.AppSettings["kamalnabiyevPassword"]);
                 manager.AddToRole(user.Id, "admin");
 
             }
