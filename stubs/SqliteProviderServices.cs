@@ -1,6 +1,6 @@
 // Stand-in for SQL Server and its EF6 provider (EntityFramework.SqlServer): no SQL Server runs here
 // and no EF6 provider for a database that runs here is served. It runs EF6's command trees on SQLite
-// through Mono.Data.Sqlite, with SQL Server's provider manifest. Only what the site's jobs need.
+// through Mono.Data.Sqlite, with SQL Server's provider manifest. Only what the site uses.
 using Mono.Data.Sqlite;
 using System;
 using System.Collections.Generic;
